@@ -58,9 +58,9 @@ namespace CementLib.Core
                 try
                 {
                     coreDebugBundle = AssetBundle.LoadFromFile(Path.Combine(CementTools.Cement.Singleton.MODBIN_PATH, "coretests"));
-                    coreDebugBundle.Unload(false);
-
                     testCementCube = coreDebugBundle.LoadAsset<GameObject>("CementCube");
+
+                    coreDebugBundle.Unload(false);
                 }
                 catch (Exception e)
                 {

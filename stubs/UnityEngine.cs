@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine (UnityEngine), not the engine itself: a plain world whose one surface
 // is the ground plane y = 0, seen by a camera that looks straight down, one world unit to a pixel.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -46,6 +47,7 @@ namespace UnityEngine
     {
         public string name;
         public static T Instantiate<T>(T original) where T : Object => (T)(Object)new GameObject(original.name + "(Clone)");
+        public static T[] FindObjectsOfType<T>() where T : Object => GameObject.scene.OfType<T>().ToArray();
     }
 
     public class Component : Object
@@ -63,8 +65,9 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
+        internal static readonly List<GameObject> scene = new List<GameObject>();
         public Transform transform;
-        public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); }
+        public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); scene.Add(this); }
         public T AddComponent<T>() where T : Component, new() => new T { gameObject = this };
     }
 

@@ -2,6 +2,7 @@ using CementLib.Core;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using Xunit;
+using static InteractableObject;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -9,27 +10,31 @@ public class MainTests
 {
     readonly Main main = new Main();
 
+    public MainTests()
+    {
+        Camera.main = new GameObject("camera").AddComponent<Camera>();
+        Camera.main.transform.position = Vector3.up * 10;
+        Mouse.current = new Mouse();
+    }
+
     [Fact]
     public void AddInteractableAddsANewComponentEachCall()
     {
         var go = new GameObject("thing");
         InteractableObject first = main.AddInteractable(go);
-        InteractableObject second = main.AddInteractable(go, (InteractableObject.Damage)1, (InteractableObject.Grab)2, (InteractableObject.Priority)4);
+        InteractableObject second = main.AddInteractable(go, (Damage)1, (Grab)2, (Priority)4);
 
         Assert.NotSame(first, second);
         Assert.Same(go, second.gameObject);
-        Assert.Equal((InteractableObject.Damage.EnemyDamage, InteractableObject.Grab.NormalGrab, InteractableObject.Priority.Priority3),
+        Assert.Equal((Damage.EnemyDamage, Grab.NormalGrab, Priority.Priority3),
             (first.damageModifier, first.grabModifier, first.priorityModifier));
-        Assert.Equal(((InteractableObject.Damage)1, (InteractableObject.Grab)2, (InteractableObject.Priority)4),
+        Assert.Equal(((Damage)1, (Grab)2, (Priority)4),
             (second.damageModifier, second.grabModifier, second.priorityModifier));
     }
 
     [Fact]
     public void GetCursorPositionGivesTheGroundUnderTheMousePlusTheOffset()
     {
-        Camera.main = new GameObject("camera").AddComponent<Camera>();
-        Camera.main.transform.position = Vector3.up * 10;
-        Mouse.current = new Mouse();
         Mouse.current.position.value = new Vector2(3, -4);
 
         Assert.Equal(new Vector3(3, 2, -4), main.GetCursorPosition(Vector3.up * 2));
@@ -38,9 +43,7 @@ public class MainTests
     [Fact]
     public void GetCursorPositionFallsBackToTheOffsetWithNoMouseOrNoHit()
     {
-        Camera.main = new GameObject("camera").AddComponent<Camera>();
         Camera.main.transform.position = Vector3.up * -1;
-        Mouse.current = new Mouse();
         Mouse.current.position.value = new Vector2(3, 4);
         Assert.Equal(Vector3.up * 2, main.GetCursorPosition(Vector3.up * 2));
 
