@@ -91,7 +91,7 @@ namespace UnityEngine
         {
             float distance = -ray.origin.y / ray.direction.y;
             hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance };
-            return distance >= 0 && distance < float.PositiveInfinity;
+            return distance >= 0;
         }
     }
 
