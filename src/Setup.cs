@@ -75,7 +75,7 @@ namespace CementLib.Core
                 Debug.Log("Done!");
             }
 
-            if (Keyboard.current.digit0Key.wasPressedThisFrame)
+            if (Keyboard.current != null && Keyboard.current.digit0Key.wasPressedThisFrame)
             {
                 // The cube stays null until the bundle has loaded, so the key does nothing useful
                 // before then.
