@@ -35,7 +35,7 @@ namespace CementLib.Core
         /// <returns>The world position the cursor is located at, plus any offsets.</returns>
         public Vector3 GetCursorPosition(Vector3 offset)
         {
-            Vector3 vector = Vector3.zero;
+            Vector3 worldPosition = Vector3.zero;
             var mouseInput = Mouse.current;
 
             // Mouse.current is null when no mouse is connected, so the cursor cannot be read.
@@ -47,14 +47,14 @@ namespace CementLib.Core
                 // or an invisible collider can win over the visible surface.
                 if (Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(screenPosition.x, screenPosition.y, 0f)), out RaycastHit hit))
                 {
-                    vector = hit.point;
+                    worldPosition = hit.point;
                 }
             }
 
             // With no mouse device or no collider under the cursor, the result falls back to the
             // world origin plus the offset. For example, an offset of Vector3.up * 2 then gives
             // (0, 2, 0), not a point near the view.
-            return vector + offset;
+            return worldPosition + offset;
         }
 
         /// <summary>
